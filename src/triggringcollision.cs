@@ -156,7 +156,7 @@ public class triggringcollision : MonoBehaviour
     /// <summary>
     /// This runs on every physics step while a collider stays inside the trigger. Both flags are
     /// read fresh each step, so the reward is only granted once gamecntroler reports park and
-    /// levelcompltchk as true.
+    /// levelcompltchk as true, and only while leveladd is still true: every ending clears it.
     /// </summary>
     void OnTriggerStay(Collider coldr)
     {
@@ -164,7 +164,7 @@ public class triggringcollision : MonoBehaviour
         levelcompletis = GameObject.Find("gamecontroller").GetComponent<gamecntroler>().levelcompltchk;
         // Only the collider tagged "frontcol" counts, so other parts of the vehicle touching the
         // spot award nothing.
-        if (coldr.gameObject.tag == "frontcol" && levelcompletis && notcollide)
+        if (coldr.gameObject.tag == "frontcol" && levelcompletis && notcollide && leveladd)
         {
 
             // The timeManager star rating (0 to 3) picks both the coin amount and the number of
@@ -572,8 +572,7 @@ public class triggringcollision : MonoBehaviour
             else
             {
                 // The normal path also clears gamecntroler's gameover, levelcomplete, timeover and
-                // pause flags. Because levelcompltchk becomes false, the check at the top fails on
-                // later OnTriggerStay calls, so the reward is not granted again.
+                // pause flags.
                 GameObject.Find("gamecontroller").GetComponent<gamecntroler>().ScaleChangetoZero();
                 AdsManager.Instance.showUnityApplovinAdmob();
                 AdsManager.Instance.showBanner();
@@ -597,7 +596,7 @@ public class triggringcollision : MonoBehaviour
     }
     /// <summary>
     /// Handler for declining the rate-us prompt. It shows ads, then the level-complete dialog, with
-    /// audio kept paused.
+    /// audio kept paused, and calls Endfuntion as the rate button does.
     /// </summary>
     public void ratbtnNO()
     {
@@ -607,6 +606,7 @@ public class triggringcollision : MonoBehaviour
         GameObject.Find("gamecontroller").GetComponent<gamecntroler>().levlecompletedialog.SetActive(true);
         GameObject.Find("gamecontroller").GetComponent<gamecntroler>().levelscompletlist = true;
         AudioListener.pause = true;
+        GameObject.Find("gamecontroller").GetComponent<gamecntroler>().Endfuntion();
     }
     /// <summary>
     /// Handler for the rate button. It opens the store page and then, after a quarter second, swaps
