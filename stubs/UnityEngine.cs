@@ -42,7 +42,7 @@ namespace UnityEngine
             foreach (var behaviour in Running())
                 behaviour.Message("Update", null);
             foreach (var coroutine in coroutines.ToArray())
-                if (coroutines.Contains(coroutine) && time >= coroutine.resumeAt - 1e-6)
+                if (time >= coroutine.resumeAt - 1e-6)
                     coroutine.Step();
         }
 
@@ -200,8 +200,6 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
-
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     /// <summary>Holds the Euler angles it was made from; nothing here rotates.</summary>
