@@ -13,7 +13,7 @@ public static class Level
 {
     public static gamecntroler controller;
     public static triggringcollision finish;
-    public static bool parked;
+    static bool parked;
     static readonly List<GameObject> controls = new List<GameObject>();
 
     /// <summary>Loads the level scene afresh; GameManager and PlayerPrefs stay.</summary>
@@ -88,7 +88,7 @@ public static class Level
         }
     }
 
-    public static Collider FrontCollider()
+    static Collider FrontCollider()
     {
         return controller.Mainplayer[GameManager.instance.carsno].transform.Find("frontcol").GetComponent<Collider>();
     }

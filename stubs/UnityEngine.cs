@@ -202,14 +202,12 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Holds the Euler angles it was made from; nothing here rotates.</summary>
+    /// <summary>Nothing here rotates, so a rotation holds nothing.</summary>
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
-
         public static Quaternion Euler(float x, float y, float z)
         {
-            return new Quaternion { eulerAngles = new Vector3(x, y, z) };
+            return new Quaternion();
         }
     }
 
