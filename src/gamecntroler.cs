@@ -548,7 +548,7 @@ public class gamecntroler : MonoBehaviour {
 
 	/// <summary>
 	/// Hides every control and the pause button, clearing scalone so Update stops re-showing the
-	/// drive and brake buttons.
+	/// drive and brake buttons, and sets cam so the camera button next opens the height slider.
 	/// </summary>
 	public void ScaleChangetoZero() {
         racebtn.SetActive (false);
@@ -562,6 +562,7 @@ public class gamecntroler : MonoBehaviour {
         btntouch.SetActive (false);
         pausebtn.SetActive (false);
 		camslider.SetActive (false);
+		cam = true;
 		
 		steeringoptn.transform.localScale = new Vector3 (0, 0, 0);
 		racebtn.transform.localScale = new Vector3 (0, 0, 0);

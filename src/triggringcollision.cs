@@ -114,8 +114,8 @@ public class triggringcollision : MonoBehaviour
 
     void Start()
     {
-        // Star records are read once at scene start. The "< 3" checks below compare against these
-        // values, not against anything written during this scene.
+        // Star records are read once at scene start. The "< 3" and "< 2" checks below compare
+        // against these values, not against anything written during this scene.
         star1 = PlayerPrefs.GetInt("star1");
         star2 = PlayerPrefs.GetInt("star2");
         star3 = PlayerPrefs.GetInt("star3");
@@ -406,6 +406,13 @@ public class triggringcollision : MonoBehaviour
                         PlayerPrefs.SetInt("star9", 2);
                     }
                 }
+                else if (levelindexs == 10)
+                {
+                    if (star10 < 3)
+                    {
+                        PlayerPrefs.SetInt("star10", 2);
+                    }
+                }
 
             }
             else if (timemanage.GetComponent<timeManager>().star == 1)
@@ -461,14 +468,14 @@ public class triggringcollision : MonoBehaviour
                 /////level conditions first star////////
                 if (levelindexs == 1)
                 {
-                    if (star1 < 3)
+                    if (star1 < 2)
                     {
                         PlayerPrefs.SetInt("star1", 1);
                     }
                 }
                 else if (levelindexs == 2)
                 {
-                    if (star2 < 3)
+                    if (star2 < 2)
                     {
                         PlayerPrefs.SetInt("star2", 1);
                     }
@@ -476,51 +483,58 @@ public class triggringcollision : MonoBehaviour
 
                 else if (levelindexs == 3)
                 {
-                    if (star3 < 3)
+                    if (star3 < 2)
                     {
                         PlayerPrefs.SetInt("star3", 1);
                     }
                 }
                 else if (levelindexs == 4)
                 {
-                    if (star4 < 3)
+                    if (star4 < 2)
                     {
                         PlayerPrefs.SetInt("star4", 1);
                     }
                 }
                 else if (levelindexs == 5)
                 {
-                    if (star5 < 3)
+                    if (star5 < 2)
                     {
                         PlayerPrefs.SetInt("star5", 1);
                     }
                 }
                 else if (levelindexs == 6)
                 {
-                    if (star6 < 3)
+                    if (star6 < 2)
                     {
                         PlayerPrefs.SetInt("star6", 1);
                     }
                 }
                 else if (levelindexs == 7)
                 {
-                    if (star7 < 3)
+                    if (star7 < 2)
                     {
                         PlayerPrefs.SetInt("star7", 1);
                     }
                 }
                 else if (levelindexs == 8)
                 {
-                    if (star8 < 3)
+                    if (star8 < 2)
                     {
                         PlayerPrefs.SetInt("star8", 1);
                     }
                 }
                 else if (levelindexs == 9)
                 {
-                    if (star9 < 3)
+                    if (star9 < 2)
                     {
                         PlayerPrefs.SetInt("star9", 1);
+                    }
+                }
+                else if (levelindexs == 10)
+                {
+                    if (star10 < 2)
+                    {
+                        PlayerPrefs.SetInt("star10", 1);
                     }
                 }
 

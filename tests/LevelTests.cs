@@ -195,15 +195,27 @@ public class LevelTests
         Assert.Equal(4, PlayerPrefs.GetInt("Level"));
     }
 
-    [Fact]
-    public void LevelTenOpensAllLevelsComplete()
+    [Theory]
+    [InlineData(0, 3, 600)]
+    [InlineData(200, 2, 400)]
+    [InlineData(250, 1, 200)]
+    public void LevelTenOpensAllLevelsComplete(float time, int stars, int coin)
     {
         var level = Play(10, unlocked: 10);
+        level.timemangerobj.GetComponent<timeManager>().time = time;
         Level.Command("park");
         Level.Command("run 1");
         Assert.True(level.levleallgamecomplet.activeSelf);
         Assert.False(level.levlecompletedialog.activeSelf);
-        Assert.Equal((3, 11, 600), (PlayerPrefs.GetInt("star10"), PlayerPrefs.GetInt("Level"), PlayerPrefs.GetInt("coin")));
+        Assert.Equal((stars, 11, coin), (PlayerPrefs.GetInt("star10"), PlayerPrefs.GetInt("Level"), PlayerPrefs.GetInt("coin")));
+
+        // A one-star replay keeps the better rating.
+        Level.Command("replay_game");
+        Level.Frame();
+        Level.controller.timemangerobj.GetComponent<timeManager>().time = 250;
+        Level.Command("park");
+        Level.Command("run 1");
+        Assert.Equal((stars, coin + 200), (PlayerPrefs.GetInt("star10"), PlayerPrefs.GetInt("coin")));
     }
 
     [Fact]
