@@ -33,7 +33,7 @@ public class gamecntroler : MonoBehaviour {
 	public GameObject[] arrowsarray;
 	public GameObject timemangerobj;
 	public GameObject racebtn;
-	bool campostion;
+	bool chasecam;
 
 	public GameObject timerdialog;
 
@@ -73,12 +73,12 @@ public class gamecntroler : MonoBehaviour {
 		// A missing "coin" key reads as 0, so a first run shows zero coins.
 		coin= PlayerPrefs.GetInt ("coin");
 		coins.text =  ""+coin;
-		campostion = true;
+		chasecam = true;
         levelscompletlist = false;
 
         // Level number comes only from prefs; a value outside 1 to 10 activates no level object,
         // sets no star times and leaves the car where the scene placed it.
-        valueis = PlayerPrefs.GetInt("levelConditions");
+        levelnumber = PlayerPrefs.GetInt("levelConditions");
 
 		// carsno must be a valid index into Mainplayer or this throws before anything else in
 		// Start runs.
@@ -98,20 +98,20 @@ public class gamecntroler : MonoBehaviour {
 
 
 
-		// heliobjchk starts true, so this block runs on every load: controls are hidden and then
+		// startwaitchk starts true, so this block runs on every load: controls are hidden and then
 		// restored by the coroutine after a zero-second wait, which is still at least one frame
 		// later.
-		if (heliobjchk == true) {
+		if (startwaitchk == true) {
             ScaleChangetoZero();
             AdsManager.Instance.hideBanner();
             // Shifts the car 4 units on x, but each level branch below then overwrites the
-            // position, so this shift only lasts when valueis is outside 1 to 10.
+            // position, so this shift only lasts when levelnumber is outside 1 to 10.
             Main_player.transform.position = new Vector3(Main_player.transform.position.x-4, Main_player.transform.position.y, Main_player.transform.position.z);
             sliderobjis.SetActive (false);
-            StartCoroutine ("waitforthreescnd", 0f);
+            StartCoroutine ("levelstartdelay", 0f);
 		}
         // Level 1 sets no leveltime, so it keeps its default of 0.
-        if (valueis==1)
+        if (levelnumber==1)
         {
             leveltext.text = "1";
             Main_player.transform.position = new Vector3(100.7f, -30.59f, -18.45f);
@@ -123,7 +123,7 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
         }
-        if (valueis == 2)
+        if (levelnumber == 2)
         {
             leveltime = 60;
             leveltext.text = "2";
@@ -134,7 +134,7 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 80;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 100;
         }
-        if (valueis == 3)
+        if (levelnumber == 3)
         {
             leveltime = 80;
             leveltext.text = "3";
@@ -148,7 +148,7 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 100;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 120;
         }
-        if (valueis == 4)
+        if (levelnumber == 4)
         {
             leveltime = 120;
             leveltext.text = "4";
@@ -160,7 +160,7 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 100;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 130;
         }
-        if (valueis == 5)
+        if (levelnumber == 5)
         {
             leveltime = 140;
             leveltext.text = "5";
@@ -171,7 +171,7 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 120;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 140;
         }
-        if (valueis == 6)
+        if (levelnumber == 6)
         {
             leveltime = 180;
             leveltext.text = "6";
@@ -184,7 +184,7 @@ public class gamecntroler : MonoBehaviour {
         }
         // Level 8 is checked before level 7; the order has no effect because each test compares
         // one exact value.
-        if (valueis == 8)
+        if (levelnumber == 8)
         {
             leveltime = 290;
             leveltext.text = "8";
@@ -195,7 +195,7 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 140;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 160;
         }
-        if (valueis == 7)
+        if (levelnumber == 7)
         {
             leveltime = 200;
             leveltext.text = "7";
@@ -206,7 +206,7 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 160;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 170;
         }
-        if (valueis == 9)
+        if (levelnumber == 9)
         {
             leveltime = 220;
             leveltext.text = "9";
@@ -217,10 +217,10 @@ public class gamecntroler : MonoBehaviour {
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 160;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 180;
         }
-        else if (valueis == 10)
+        else if (levelnumber == 10)
         {
             leveltime = 240;
-            leveltext.text = "" + valueis;
+            leveltext.text = "" + levelnumber;
             Main_player.transform.position = new Vector3(100.7f, -30.59f, -18.45f);
             Main_player.transform.rotation = Quaternion.Euler(0, -180, 0);
             levelsdata[9].SetActive(true);
@@ -240,36 +240,36 @@ public class gamecntroler : MonoBehaviour {
         AdsManager.Instance.hideBanner();
 
     }
-	bool heliobjchk=true;
-    bool scalone = true;
-    int valueis;
+	bool startwaitchk=true;
+    bool controlsshown = true;
+    int levelnumber;
     /// <summary>
-    /// Named for three seconds, but the wait is whatever Start passes, which is 0; places the
-    /// finish trigger for the current level and shows the controls.
+    /// Waits for whatever Start passes, which is 0, then places the finish trigger for the current
+    /// level and shows the controls.
     /// </summary>
-    IEnumerator waitforthreescnd(float waitTime) {
+    IEnumerator levelstartdelay(float waitTime) {
 		yield return new WaitForSeconds (waitTime);
 		rccmaincamera.SetActive (true);
-		heliobjchk = false;
+		startwaitchk = false;
         // Set true just before the level checks, so every "levelstartchk == true" test below
         // always passes.
         levelstartchk = true;
         ScaleChangetoOne();
 
 
-        if (valueis==1)
+        if (levelnumber==1)
         {
             AudioListener.pause = false;
             trigringobj.transform.position = new Vector3(101.5f, -88.28f, -581.79f);
         }
-        if (valueis == 2 && levelstartchk == true)
+        if (levelnumber == 2 && levelstartchk == true)
         {
             AudioListener.pause = false;
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().target = Main_player.transform;
             Main_player.SetActive(true);
             trigringobj.transform.position = new Vector3(100.72f, -109.42f, -795.42f);
         }
-        if (valueis == 3)
+        if (levelnumber == 3)
         {
             if (levelstartchk == true)
                 Main_player.SetActive(true);
@@ -278,7 +278,7 @@ public class gamecntroler : MonoBehaviour {
             trigringobj.transform.position = new Vector3(255.5f, -122.85f, -676.1f);
             trigringobj.transform.rotation = Quaternion.Euler(0, 44.9533f, 0);
         }
-        if (valueis == 4)
+        if (levelnumber == 4)
         {
             if (levelstartchk == true)
                 Main_player.SetActive(true);
@@ -288,7 +288,7 @@ public class gamecntroler : MonoBehaviour {
             trigringobj.transform.position = new Vector3(330.2f, -114.4f, -776.8f);
             trigringobj.transform.rotation = Quaternion.Euler(0, 18.8633f, 0);
         }
-        if (valueis == 5)
+        if (levelnumber == 5)
         {
             if (levelstartchk == true)
                 Main_player.SetActive(true);
@@ -297,7 +297,7 @@ public class gamecntroler : MonoBehaviour {
             trigringobj.transform.position = new Vector3(-657f, -145.16f, -1.10f);
             trigringobj.transform.rotation = Quaternion.Euler(0, -53.4582f, 0);
         }
-        if (valueis == 6)
+        if (levelnumber == 6)
         {
            
                 Main_player.SetActive(true);
@@ -305,7 +305,7 @@ public class gamecntroler : MonoBehaviour {
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().target = Main_player.transform;
             trigringobj.transform.position = new Vector3(272.2f, -164.7f, -1229.873f);
         }
-        if (valueis == 7)
+        if (levelnumber == 7)
         {
             if (levelstartchk == true)
                 Main_player.SetActive(true);
@@ -315,7 +315,7 @@ public class gamecntroler : MonoBehaviour {
             trigringobj.transform.position = new Vector3(188.4f, -155.8f, -524.4f);
             trigringobj.transform.rotation = Quaternion.Euler(0, 50.4546f, 0);
         }
-        if (valueis == 8)
+        if (levelnumber == 8)
         {
             if (levelstartchk == true)
                 Main_player.SetActive(true);
@@ -324,7 +324,7 @@ public class gamecntroler : MonoBehaviour {
             trigringobj.transform.position = new Vector3(391.3f, -193.7f, -995.6f);
             trigringobj.transform.rotation = Quaternion.Euler(0, 48.4192f, 0);
         }
-        if (valueis == 9)
+        if (levelnumber == 9)
         {  
             if (levelstartchk == true)
            
@@ -335,7 +335,7 @@ public class gamecntroler : MonoBehaviour {
             trigringobj.transform.position = new Vector3(777.7f, -194.9f, -787.4f);
             trigringobj.transform.rotation = Quaternion.Euler(0, 5.0346f, 0);
         }
-        else if (valueis == 10)
+        else if (levelnumber == 10)
         {
             if (levelstartchk == true)
                 Main_player.SetActive(true);
@@ -439,18 +439,18 @@ public class gamecntroler : MonoBehaviour {
     void Update () {
         // Forced every frame, so any rotation the device reports is undone on the next frame.
         Screen.orientation = ScreenOrientation.Landscape;
-       if (heliobjchk == false) {
+       if (startwaitchk == false) {
 			// Update redraws the drive/reverse buttons every frame only after the intro wait has
-			// run (heliobjchk false) and while controls are shown (scalone true); the button at
-			// setingchose 0 is never toggled here.
-			if (slidervalget.value <= 0 && scalone == true && GameManager.instance.setingchose != 0) {
+			// run (startwaitchk false) and while controls are shown (controlsshown true); the button
+			// at setingchose 0 is never toggled here.
+			if (slidervalget.value <= 0 && controlsshown == true && GameManager.instance.setingchose != 0) {
 				racebtn.SetActive (true);
 				imrdrive.SetActive (true);
 				imgreverse.SetActive (false);
 				brakebtn.SetActive (false);
 				racebtn.transform.localScale = new Vector3 (.8f, .7f, 1f);
 				brakebtn.transform.localScale = new Vector3 (0, 0, 0);
-			} else if (slidervalget.value > 0 && scalone == true && GameManager.instance.setingchose != 0) {
+			} else if (slidervalget.value > 0 && controlsshown == true && GameManager.instance.setingchose != 0) {
 				imrdrive.SetActive (false);
 				imgreverse.SetActive (true);
 				racebtn.SetActive (false);
@@ -463,11 +463,11 @@ public class gamecntroler : MonoBehaviour {
 	int playerindex;
 
 	/// <summary>
-	/// Shows the driving controls again and sets scalone so Update resumes swapping drive/reverse;
-	/// its layout per setingchose differs from btnchoseoptn.
+	/// Shows the driving controls again and sets controlsshown so Update resumes swapping
+	/// drive/reverse; its layout per setingchose differs from btnchoseoptn.
 	/// </summary>
 	public void ScaleChangetoOne() {
-        scalone = true;
+        controlsshown = true;
         timerdialog.SetActive(true);
 
         pausebtn.SetActive (true);
@@ -547,8 +547,8 @@ public class gamecntroler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hides every control and the pause button, clearing scalone so Update stops re-showing the
-	/// drive and brake buttons, and sets cam so the camera button next opens the height slider.
+	/// Hides every control and the pause button, clearing controlsshown so Update stops re-showing
+	/// the drive and brake buttons, and sets cam so the camera button next opens the height slider.
 	/// </summary>
 	public void ScaleChangetoZero() {
         racebtn.SetActive (false);
@@ -556,7 +556,7 @@ public class gamecntroler : MonoBehaviour {
         leftbtn.SetActive (false);
         rightbtn.SetActive (false);
         handbrakis.SetActive (false);
-        scalone = false;
+        controlsshown = false;
         timerdialog.SetActive(false);
         btnsteering.SetActive(false);
         btntouch.SetActive (false);
@@ -605,19 +605,19 @@ public class gamecntroler : MonoBehaviour {
 	public void camposition()
 	{
 
-        if (campostion==true)
+        if (chasecam==true)
         {
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().target = Main_player.transform;
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().smoothFollowSettings.distance = 5;
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().smoothFollowSettings.height =12;
-            campostion = false;
+            chasecam = false;
         }
-        else if (campostion==false)
+        else if (chasecam==false)
         {
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().target = Main_player.transform;
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().smoothFollowSettings.distance = 6;
             rccmaincamera.GetComponent<EVP.VehicleCameraController>().smoothFollowSettings.height = 3;
-            campostion = true;
+            chasecam = true;
         }
    
     }
@@ -650,7 +650,7 @@ public class gamecntroler : MonoBehaviour {
 	public GameObject levleallgamecomplet;
 	public GameObject timeoverdialog;
 
-	IEnumerator pausedelly(float waitTime)
+	IEnumerator pausedelay(float waitTime)
 	{
 		yield return new WaitForSeconds (waitTime);
 		pausedialog.SetActive (true);
@@ -671,7 +671,7 @@ public class gamecntroler : MonoBehaviour {
         SceneManager.LoadScene("Main_Menu");
     }
 
-   private IEnumerator mainmenuadd(float waitTime)
+   private IEnumerator mainmenudelay(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         int current_level1 = PlayerPrefs.GetInt("levelConditions");
@@ -805,7 +805,7 @@ public class gamecntroler : MonoBehaviour {
         steeringoptn.SetActive(true);
         steeringoptn.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
         // Saving the choice makes ScaleChangetoOne and Update use this layout after later pauses.
-        GameManager.instance.setingchose = 1; ;
+        GameManager.instance.setingchose = 1;
     }
     public void slider()
     {
@@ -855,7 +855,7 @@ public class gamecntroler : MonoBehaviour {
         rightbtn.transform.localScale = new Vector3(0.9497759f, 1.354724f, 0.7628521f);
         leftbtn.SetActive(true);
         rightbtn.SetActive(true);
-        GameManager.instance.setingchose = 2; ;
+        GameManager.instance.setingchose = 2;
     }
 
 
