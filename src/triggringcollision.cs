@@ -95,7 +95,7 @@ public class triggringcollision : MonoBehaviour
     public GameObject timemanage;
     public GameObject levelcompletdialog;
     bool levelcompletis;
-    bool notcollide;
+    bool parkis;
     public GameObject Slidercontrol;
     float timeduration;
 
@@ -105,7 +105,7 @@ public class triggringcollision : MonoBehaviour
     bool leveladd;
     int currentSCore;
     bool levelcompltwill;
-    int levelindexs;
+    int levelnumber;
 
     int scorepoint = 5;
     public float increaseFillArea = 0.5f;
@@ -138,7 +138,7 @@ public class triggringcollision : MonoBehaviour
         Time.timeScale = 1;
         // The level number decides both the coin tier and which "starN" key is written. A missing
         // key reads as 0, which falls into the first coin tier and matches no star key.
-        levelindexs = PlayerPrefs.GetInt("levelConditions");
+        levelnumber = PlayerPrefs.GetInt("levelConditions");
         levelcompltwill = false;
         // The slider starts hidden and disabled. OnTriggerExit also resets it to 0 and hides it
         // again.
@@ -160,11 +160,11 @@ public class triggringcollision : MonoBehaviour
     /// </summary>
     void OnTriggerStay(Collider coldr)
     {
-        notcollide = GameObject.Find("gamecontroller").GetComponent<gamecntroler>().park;
+        parkis = GameObject.Find("gamecontroller").GetComponent<gamecntroler>().park;
         levelcompletis = GameObject.Find("gamecontroller").GetComponent<gamecntroler>().levelcompltchk;
         // Only the collider tagged "frontcol" counts, so other parts of the vehicle touching the
         // spot award nothing.
-        if (coldr.gameObject.tag == "frontcol" && levelcompletis && notcollide && leveladd)
+        if (coldr.gameObject.tag == "frontcol" && levelcompletis && parkis && leveladd)
         {
 
             // The timeManager star rating (0 to 3) picks both the coin amount and the number of
@@ -178,7 +178,7 @@ public class triggringcollision : MonoBehaviour
                 // 600, 31 to 45 give 900, 46 to 60 give 1200, and 61 to 75 give 1500. Level 40
                 // with 3 stars therefore adds 900. Levels above 75 add nothing, but the label and
                 // balance text keep their current values.
-                if (levelindexs <= 15)
+                if (levelnumber <= 15)
                 {
                     earnedcoins.text = 600 + "";
                     coins += 600;
@@ -188,7 +188,7 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 30 && levelindexs > 15)
+                else if (levelnumber <= 30 && levelnumber > 15)
                 {
                     earnedcoins.text = 600 + "";
                     coins += 600;
@@ -196,7 +196,7 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 45 && levelindexs > 30)
+                else if (levelnumber <= 45 && levelnumber > 30)
                 {
                     earnedcoins.text = 900 + "";
                     coins += 900;
@@ -204,14 +204,14 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 60 && levelindexs > 45)
+                else if (levelnumber <= 60 && levelnumber > 45)
                 {
                     earnedcoins.text = 1200 + "";
                     coins += 1200;
                     coinbalance.text = "" + coins;
                     PlayerPrefs.SetInt("coin", coins);
                 }
-                else if (levelindexs <= 75 && levelindexs > 60)
+                else if (levelnumber <= 75 && levelnumber > 60)
                 {
                     earnedcoins.text = 1500 + "";
                     coins += 1500;
@@ -220,14 +220,14 @@ public class triggringcollision : MonoBehaviour
 
                 }
                 /////level conditions third star////////
-                if (levelindexs == 1)
+                if (levelnumber == 1)
                 {
                     if (star1 < 3)
                     {
                         PlayerPrefs.SetInt("star1", 3);
                     }
                 }
-                else if (levelindexs == 2)
+                else if (levelnumber == 2)
                 {
                     if (star2 < 3)
                     {
@@ -235,56 +235,56 @@ public class triggringcollision : MonoBehaviour
                     }
                 }
 
-                else if (levelindexs == 3)
+                else if (levelnumber == 3)
                 {
                     if (star3 < 3)
                     {
                         PlayerPrefs.SetInt("star3", 3);
                     }
                 }
-                else if (levelindexs == 4)
+                else if (levelnumber == 4)
                 {
                     if (star4 < 3)
                     {
                         PlayerPrefs.SetInt("star4", 3);
                     }
                 }
-                else if (levelindexs == 5)
+                else if (levelnumber == 5)
                 {
                     if (star5 < 3)
                     {
                         PlayerPrefs.SetInt("star5", 3);
                     }
                 }
-                else if (levelindexs == 6)
+                else if (levelnumber == 6)
                 {
                     if (star6 < 3)
                     {
                         PlayerPrefs.SetInt("star6", 3);
                     }
                 }
-                else if (levelindexs == 7)
+                else if (levelnumber == 7)
                 {
                     if (star7 < 3)
                     {
                         PlayerPrefs.SetInt("star7", 3);
                     }
                 }
-                else if (levelindexs == 8)
+                else if (levelnumber == 8)
                 {
                     if (star8 < 3)
                     {
                         PlayerPrefs.SetInt("star8", 3);
                     }
                 }
-                else if (levelindexs == 9)
+                else if (levelnumber == 9)
                 {
                     if (star9 < 3)
                     {
                         PlayerPrefs.SetInt("star9", 3);
                     }
                 }
-                else if (levelindexs == 10)
+                else if (levelnumber == 10)
                 {
                     if (star10 < 3)
                     {
@@ -302,7 +302,7 @@ public class triggringcollision : MonoBehaviour
                 timemanage.GetComponent<timeManager>().pause = true;
                 // Two-star rewards are two thirds of the three-star amounts. For example, 400
                 // instead of 600 up to level 30, and 1000 instead of 1500 for levels 61 to 75.
-                if (levelindexs <= 15)
+                if (levelnumber <= 15)
                 {
                     earnedcoins.text = 400 + "";
                     coins += 400;
@@ -310,7 +310,7 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 30 && levelindexs > 15)
+                else if (levelnumber <= 30 && levelnumber > 15)
                 {
                     earnedcoins.text = 400 + "";
                     coins += 400;
@@ -318,7 +318,7 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 45 && levelindexs > 30)
+                else if (levelnumber <= 45 && levelnumber > 30)
                 {
                     earnedcoins.text = 600 + "";
                     coins += 600;
@@ -326,7 +326,7 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 60 && levelindexs > 45)
+                else if (levelnumber <= 60 && levelnumber > 45)
                 {
                     earnedcoins.text = 800 + "";
                     coins += 800;
@@ -334,7 +334,7 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 75 && levelindexs > 60)
+                else if (levelnumber <= 75 && levelnumber > 60)
                 {
                     earnedcoins.text = 1000 + "";
                     coins += 1000;
@@ -343,70 +343,70 @@ public class triggringcollision : MonoBehaviour
 
                 }
                 /////level conditions second star////////
-                if (levelindexs == 1)
+                if (levelnumber == 1)
                 {
                     if (star1 < 3)
                     {
                         PlayerPrefs.SetInt("star1", 2);
                     }
                 }
-                else if (levelindexs == 2)
+                else if (levelnumber == 2)
                 {
                     if (star2 < 3)
                     {
                         PlayerPrefs.SetInt("star2", 2);
                     }
                 }
-                else if (levelindexs == 3)
+                else if (levelnumber == 3)
                 {
                     if (star3 < 3)
                     {
                         PlayerPrefs.SetInt("star3", 2);
                     }
                 }
-                else if (levelindexs == 4)
+                else if (levelnumber == 4)
                 {
                     if (star4 < 3)
                     {
                         PlayerPrefs.SetInt("star4", 2);
                     }
                 }
-                else if (levelindexs == 5)
+                else if (levelnumber == 5)
                 {
                     if (star5 < 3)
                     {
                         PlayerPrefs.SetInt("star5", 2);
                     }
                 }
-                else if (levelindexs == 6)
+                else if (levelnumber == 6)
                 {
                     if (star6 < 3)
                     {
                         PlayerPrefs.SetInt("star6", 2);
                     }
                 }
-                else if (levelindexs == 7)
+                else if (levelnumber == 7)
                 {
                     if (star7 < 3)
                     {
                         PlayerPrefs.SetInt("star7", 2);
                     }
                 }
-                else if (levelindexs == 8)
+                else if (levelnumber == 8)
                 {
                     if (star8 < 3)
                     {
                         PlayerPrefs.SetInt("star8", 2);
                     }
                 }
-                else if (levelindexs == 9)
+                else if (levelnumber == 9)
                 {
                     if (star9 < 3)
                     {
                         PlayerPrefs.SetInt("star9", 2);
                     }
                 }
-                else if (levelindexs == 10)
+                else if (levelnumber == 10)
                 {
                     if (star10 < 3)
                     {
@@ -425,7 +425,7 @@ public class triggringcollision : MonoBehaviour
 
                 // One-star rewards are one third of the three-star amounts. For example, level 50
                 // adds 400.
-                if (levelindexs <= 15)
+                if (levelnumber <= 15)
                 {
                     earnedcoins.text = 200 + "";
                     coins += 200;
@@ -434,7 +434,7 @@ public class triggringcollision : MonoBehaviour
                     
 
                 }
-                else if (levelindexs <= 30 && levelindexs > 15)
+                else if (levelnumber <= 30 && levelnumber > 15)
                 {
                     earnedcoins.text = 200 + "";
                     coins += 200;
@@ -442,7 +442,7 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 45 && levelindexs > 30)
+                else if (levelnumber <= 45 && levelnumber > 30)
                 {
                     earnedcoins.text = 300 + "";
                     coins += 300;
@@ -450,14 +450,14 @@ public class triggringcollision : MonoBehaviour
                     PlayerPrefs.SetInt("coin", coins);
 
                 }
-                else if (levelindexs <= 60 && levelindexs > 45)
+                else if (levelnumber <= 60 && levelnumber > 45)
                 {
                     earnedcoins.text = 400 + "";
                     coins += 400;
                     coinbalance.text = "" + coins;
                     PlayerPrefs.SetInt("coin", coins);
                 }
-                else if (levelindexs <= 75 && levelindexs > 60)
+                else if (levelnumber <= 75 && levelnumber > 60)
                 {
                     earnedcoins.text = 500 + "";
                     coins += 500;
@@ -466,14 +466,14 @@ public class triggringcollision : MonoBehaviour
 
                 }
                 /////level conditions first star////////
-                if (levelindexs == 1)
+                if (levelnumber == 1)
                 {
                     if (star1 < 2)
                     {
                         PlayerPrefs.SetInt("star1", 1);
                     }
                 }
-                else if (levelindexs == 2)
+                else if (levelnumber == 2)
                 {
                     if (star2 < 2)
                     {
@@ -481,56 +481,56 @@ public class triggringcollision : MonoBehaviour
                     }
                 }
 
-                else if (levelindexs == 3)
+                else if (levelnumber == 3)
                 {
                     if (star3 < 2)
                     {
                         PlayerPrefs.SetInt("star3", 1);
                     }
                 }
-                else if (levelindexs == 4)
+                else if (levelnumber == 4)
                 {
                     if (star4 < 2)
                     {
                         PlayerPrefs.SetInt("star4", 1);
                     }
                 }
-                else if (levelindexs == 5)
+                else if (levelnumber == 5)
                 {
                     if (star5 < 2)
                     {
                         PlayerPrefs.SetInt("star5", 1);
                     }
                 }
-                else if (levelindexs == 6)
+                else if (levelnumber == 6)
                 {
                     if (star6 < 2)
                     {
                         PlayerPrefs.SetInt("star6", 1);
                     }
                 }
-                else if (levelindexs == 7)
+                else if (levelnumber == 7)
                 {
                     if (star7 < 2)
                     {
                         PlayerPrefs.SetInt("star7", 1);
                     }
                 }
-                else if (levelindexs == 8)
+                else if (levelnumber == 8)
                 {
                     if (star8 < 2)
                     {
                         PlayerPrefs.SetInt("star8", 1);
                     }
                 }
-                else if (levelindexs == 9)
+                else if (levelnumber == 9)
                 {
                     if (star9 < 2)
                     {
                         PlayerPrefs.SetInt("star9", 1);
                     }
                 }
-                else if (levelindexs == 10)
+                else if (levelnumber == 10)
                 {
                     if (star10 < 2)
                     {
@@ -562,7 +562,7 @@ public class triggringcollision : MonoBehaviour
                 Slidercontrol.SetActive(false);
                 // Started by name, so the string must match the coroutine's method name. The 1f
                 // value is passed as its duration.
-                StartCoroutine("levelcompletdelly3", 1f);
+                StartCoroutine("rateusdelay", 1f);
                 leveladd = false;
             }
             else if (PlayerPrefs.GetInt("levelConditions") == 10)
@@ -629,8 +629,8 @@ public class triggringcollision : MonoBehaviour
     public void rateusbtn()
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.stuntgame");
-        // Started by name with 0.25f as the delay passed to levelcompletdelly.
-        StartCoroutine("levelcompletdelly", 0.25f);
+        // Started by name with 0.25f as the delay passed to levelcompletdelay.
+        StartCoroutine("levelcompletdelay", 0.25f);
     }
     /// <summary>
     /// Leaving the trigger resets the slider to 0 and hides the slider and its fill area.
@@ -648,7 +648,7 @@ public class triggringcollision : MonoBehaviour
     /// Waits for the given delay, closes the rate-us dialog, opens the level-complete dialog and
     /// calls Endfuntion.
     /// </summary>
-    IEnumerator levelcompletdelly(float duration)
+    IEnumerator levelcompletdelay(float duration)
     {
 
         // WaitForSeconds counts in scaled time, so the delay depends on the time scale in effect
@@ -662,7 +662,7 @@ public class triggringcollision : MonoBehaviour
         GameObject.Find("gamecontroller").GetComponent<gamecntroler>().Endfuntion();
     }
     /// <summary>
-    /// Does the same as levelcompletdelly but without a delay, for callers that need the switch at
+    /// Does the same as levelcompletdelay but without a delay, for callers that need the switch at
     /// once.
     /// </summary>
     public void wait()
@@ -676,9 +676,9 @@ public class triggringcollision : MonoBehaviour
 
     }
     /// <summary>
-    /// Same as levelcompletdelly, but it opens the all-levels-complete dialog instead.
+    /// Same as levelcompletdelay, but it opens the all-levels-complete dialog instead.
     /// </summary>
-    IEnumerator levelcompletdelly1(float duration)
+    IEnumerator allgamecompletdelay(float duration)
     {
 
         yield return new WaitForSeconds(duration);
@@ -693,7 +693,7 @@ public class triggringcollision : MonoBehaviour
     /// Shows the rate-us dialog after the given delay. It is used only for level 3, and the reward
     /// dialog follows from the rate-us buttons.
     /// </summary>
-    IEnumerator levelcompletdelly3(float duration)
+    IEnumerator rateusdelay(float duration)
     {
         yield return new WaitForSeconds(duration);
         rateusdilogis.SetActive(true);
