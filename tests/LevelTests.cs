@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>One test a job, through the scene that the example builds and its commands.</summary>
+/// <summary>Plays the level through the scene that the example builds and its commands.</summary>
 public class LevelTests
 {
     static gamecntroler Play(int level, int setting = 0, int unlocked = 0, int coin = 0)
